@@ -14,6 +14,7 @@ public class UpdateScore : MonoBehaviour {
 	void Update () {
 		// Written every frame so the value is current when GameComplete loads.
 		PlayerPrefs.SetInt ("ScoreValue", score);
+		ScoreManager.scoreValue = score;
 	}
 
 	void OnTriggerEnter(Collider scoring)
