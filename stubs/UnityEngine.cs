@@ -103,8 +103,6 @@ namespace UnityEngine
         public Vector3 forward = new Vector3(0, 0, 1);
         public Transform parent;
 
-        public void SetParent(Transform parent) => this.parent = parent;
-
         public void LookAt(Transform target)
         {
             Vector3 direction = target.position - position;

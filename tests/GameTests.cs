@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -29,6 +30,16 @@ public class GameTests
 
     static string Scene => SceneManager.GetActiveScene().name;
 
+    // The scene stays until the delay has passed, then the next one loads.
+    static void AssertLoads(string next, double delay)
+    {
+        string before = Scene;
+        Do("wait " + (delay - 0.1).ToString(CultureInfo.InvariantCulture));
+        Assert.Equal(before, Scene);
+        Do("wait 0.1");
+        Assert.Equal(next, Scene);
+    }
+
     static int Count(string text, string part) => text.Split(part).Length - 1;
 
     // Straight to a play scene, skipping the Splash frames, so Unity Ads is never initialised.
@@ -40,11 +51,8 @@ public class GameTests
     [Fact]
     public void SplashShowsTheBannerThenLoadsMainMenuAfterThreeAndAHalfSeconds()
     {
-        Do("wait 3.4");
-        Assert.Equal("Splash", Scene);
+        AssertLoads("MainMenu", 3.5);
         Assert.Contains("AdMob banner shows, ADMOB_BANNER_ID", output.ToString());
-        Do("wait 0.1");
-        Assert.Equal("MainMenu", Scene);
     }
 
     [Fact]
@@ -62,11 +70,9 @@ public class GameTests
     [Fact]
     public void MenuMissionShowsLoadingThenLoadsMissionAfterOneAndAHalfSeconds()
     {
-        Do("call Splash Menu", "call Menu Mission", "wait 1.4");
+        Do("call Splash Menu", "call Menu Mission");
         Assert.True(Obj("Loading").activeSelf);
-        Assert.Equal("MainMenu", Scene);
-        Do("wait 0.1");
-        Assert.Equal("Mission", Scene);
+        AssertLoads("Mission", 1.5);
     }
 
     [Fact]
@@ -120,10 +126,9 @@ public class GameTests
         Assert.Equal(new[] { false, false, true }, new[] { "Desert", "City", "Highway" }.Select(n => Obj(n).activeSelf));
         Do("call ModeSelection Cit");
         Assert.Equal(new[] { false, true, false }, new[] { "Desert", "City", "Highway" }.Select(n => Obj(n).activeSelf));
-        Do("call ModeSelection Back", "wait 1.4");
+        Do("call ModeSelection Back");
         Assert.True(Obj("Loading").activeSelf);
-        Do("wait 0.1");
-        Assert.Equal("MainMenu", Scene);
+        AssertLoads("MainMenu", 1.5);
     }
 
     [Theory]
@@ -218,10 +223,8 @@ public class GameTests
     public void CrashesLoadGameOverAfterTheirDelay(string crash, double delay)
     {
         Play();
-        Do(crash, $"wait {delay - 0.1}");
-        Assert.Equal("Scene1", Scene);
-        Do("wait 0.1");
-        Assert.Equal("GameOver", Scene);
+        Do(crash);
+        AssertLoads("GameOver", delay);
     }
 
     [Fact]
@@ -233,10 +236,7 @@ public class GameTests
         for (int i = 0; i < 9; i++)
             Do("hit Limo Green2 bars");
         Assert.Equal(0, Obj("currentHealthbar").transform.localScale.x, 3);
-        Do("wait 0.4");
-        Assert.Equal("Scene1", Scene);
-        Do("wait 0.1");
-        Assert.Equal("GameOver", Scene);
+        AssertLoads("GameOver", 0.5);
     }
 
     [Fact]
@@ -274,10 +274,7 @@ public class GameTests
         Assert.Equal(500, PlayerPrefs.GetInt("ScoreValue"));
         Assert.Equal("500", Obj("ScoreManager").GetComponent<Text>().text);
         Assert.Contains("completecheck123", output.ToString());
-        Do("wait 0.8");
-        Assert.Equal("Scene1", Scene);
-        Do("wait 0.1");
-        Assert.Equal("GameComplete", Scene);
+        AssertLoads("GameComplete", 0.9);
     }
 
     [Fact]
@@ -296,10 +293,9 @@ public class GameTests
         Assert.Equal(2, Count(output.ToString(), "scene Scene1"));
         Assert.Equal(1, Time.timeScale);
         Assert.Equal("200", Obj("text").GetComponent<Text>().text);
-        Do("call Pause Pausebtn", "call Pause Home", "wait 1.4");
+        Do("call Pause Pausebtn", "call Pause Home");
         Assert.True(Obj("Loading").activeSelf);
-        Do("wait 0.1");
-        Assert.Equal("MainMenu", Scene);
+        AssertLoads("MainMenu", 1.5);
     }
 
     [Theory]
@@ -313,10 +309,9 @@ public class GameTests
         SceneManager.LoadScene(scene);
         Do("wait 0.1");
         Assert.Contains("Unity ad shows", output.ToString());
-        Do($"call {scene} {button}", "wait 1.4");
+        Do($"call {scene} {button}");
         Assert.True(Obj("Loading").activeSelf);
-        Do("wait 0.1");
-        Assert.Equal(next, Scene);
+        AssertLoads(next, 1.5);
     }
 
     [Fact]
