@@ -109,6 +109,10 @@ public class Level : MonoBehaviour
         {
             Level23.GetComponent<Button>().interactable = true;
         }
+        if (PlayerPrefs.GetInt("TotalScore") >= 11500)
+        {
+            Level24.GetComponent<Button>().interactable = true;
+        }
     }
     /// <summary>
     /// The value is saved before the load so Scene2 can read "Levelnumber".

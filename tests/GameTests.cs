@@ -153,6 +153,10 @@ public class GameTests
         PlayerPrefs.SetInt("TotalScore", 1500);
         Do("call Splash Menu", "call Menu Missions", "wait 0.1");
         Assert.Equal(new[] { true, true, true, false }, new[] { 2, 3, 4, 5 }.Select(i => Obj("Level" + i).GetComponent<Button>().interactable));
+        PlayerPrefs.SetInt("TotalScore", 11500);
+        SceneManager.LoadScene("Mission");
+        Do("wait 0.1");
+        Assert.True(Obj("Level24").GetComponent<Button>().interactable);
     }
 
     [Fact]
