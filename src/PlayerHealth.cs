@@ -81,8 +81,7 @@ public class PlayerHealth : MonoBehaviour
         float xval = MapValues(currenthealth, 0, maxHealth, minXValue, maxXValue);
 
         // Bar width is Playerhealth over 100, so at 70 health the bar scales to 0.7.
-        float hyalurone = Playerhealth/ maxHitpoint;
-        currentHealthbar.rectTransform.localScale = new Vector3(hyalurone, 1, 1);
+        currentHealthbar.rectTransform.localScale = new Vector3(Playerhealth / maxHitpoint, 1, 1);
 
     }
     float MapValues(float x, float inMin, float inMax, float outMin, float outMax)
